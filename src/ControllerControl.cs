@@ -112,6 +112,7 @@ public class ControllerControl : MonoBehaviour {
 
     void Begin()
     {
+        IsStarted = true;
         SelectController.SetActive(false);
         // Each case hides the two other control layouts, so all three stay visible until one is
         // chosen.
