@@ -109,13 +109,17 @@ namespace UnityEngine.SceneManagement
             }
         }
 
-        // Sends a message by name, private methods too; false when the script has no such method.
+        // Sends a message by name, private methods too; false when the script has no such method. An
+        // exception is logged, as Unity does, and the frame goes on.
         static bool Send(MonoBehaviour b, string message)
         {
             for (Type t = b.GetType(); t != typeof(MonoBehaviour); t = t.BaseType)
             {
                 MethodInfo m = t.GetMethod(message, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly, null, Type.EmptyTypes, null);
-                if (m != null) { m.Invoke(b, BindingFlags.DoNotWrapExceptions, null, null, null); return true; }
+                if (m == null) continue;
+                try { m.Invoke(b, BindingFlags.DoNotWrapExceptions, null, null, null); }
+                catch (Exception e) { Debug.LogError(e); }
+                return true;
             }
             return false;
         }
