@@ -313,6 +313,10 @@ public class GameTests
         Run("key Escape", "click Retry");
         Assert.Null(Find("SelectController"));
         Assert.Null(Find("AccelerationControls"));
+        UserInterface.Controller = 0;
+        Run("key Escape", "click Retry", "click Acceleration");
+        Assert.NotNull(Find("AccelerationControls"));
+        Assert.Null(Find("ButtonControls"));
     }
 
     [Fact]
@@ -400,8 +404,9 @@ public class GameTests
     [Fact]
     public void TheSteeringWheelReachesTheCarsInput()
     {
-        Race(3);
-        Run("steer -100");
+        Race(0);
+        Run("click Steering", "steer -100");
+        Assert.Null(Find("ButtonControls"));
         Assert.Equal(-0.5f, GameObject.FindObjectOfType<MobileInput>().Steer);
     }
 
