@@ -51,32 +51,36 @@ public static class Player
     public static string Command(string line)
     {
         string[] words = line.Split(' ', StringSplitOptions.RemoveEmptyEntries);
-        string said = "";
+        string name = words.Length > 1 ? words[1] : "", said = "";
+        float number;
+        float.TryParse(name, NumberStyles.Float, CultureInfo.InvariantCulture, out number);
         KeyCode[] keys = new KeyCode[0];
         int frames = 1;
-        switch (words.Length < 2 ? (words.Length == 1 && words[0] == "show" ? "show" : "") : words[0])
+        switch (words.Length > 0 ? words[0] : "")
         {
             case "click":
-                Button button = GameObject.FindObjectsOfType<Button>().LastOrDefault(b => b.gameObject.name == words[1]);
-                if (button == null) said = "no button " + words[1];
-                else if (!button.interactable || !button.enabled) said = words[1] + " is not interactable";
+                Button button = GameObject.FindObjectsOfType<Button>().LastOrDefault(b => b.gameObject.name == name);
+                if (button == null) said = "no button " + name;
+                else if (!button.interactable || !button.enabled) said = name + " is not interactable";
                 else button.onClick.Invoke();
                 break;
             case "key":
-                keys = new[] { Enum.Parse<KeyCode>(words[1]) };
+                KeyCode key;
+                if (Enum.TryParse(name, out key)) keys = new[] { key };
+                else said = "no key " + name;
                 break;
             case "wait":
-                frames = Math.Max(1, (int)Math.Round(float.Parse(words[1], CultureInfo.InvariantCulture) / Time.deltaTime));
+                frames = Math.Max(1, (int)Math.Round(number / Time.deltaTime));
                 break;
             case "move":
-                GameObject what = GameObject.Find(words[1]), to = words.Length > 2 ? GameObject.Find(words[2]) : null;
+                GameObject what = GameObject.Find(name), to = words.Length > 2 ? GameObject.Find(words[2]) : null;
                 if (what == null || to == null) said = "no such object";
                 else what.transform.position = to.transform.position;
                 break;
             case "steer":
                 SteeringWheel wheel = GameObject.FindObjectOfType<SteeringWheel>();
                 if (wheel == null) said = "no steering wheel";
-                else wheel.Angle = float.Parse(words[1], CultureInfo.InvariantCulture);
+                else wheel.Angle = number;
                 break;
             case "show":
                 said = Show();
