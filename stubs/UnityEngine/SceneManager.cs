@@ -68,7 +68,6 @@ namespace UnityEngine.SceneManagement
             var scene = pendingLoad is int ? scenes[(int)pendingLoad] : scenes.First(s => s.Item1 == (string)pendingLoad);
             pendingLoad = null;
             foreach (GameObject o in objects.Where(o => o.transform.parent == null && !o.kept).ToList()) DestroyNow(o);
-            invokes.RemoveAll(i => i.Item1 == null);
             Application.loadedLevelName = scene.Item1;
             settingUp = true;
             try { scene.Item2(); } finally { settingUp = false; }
