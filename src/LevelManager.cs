@@ -107,8 +107,10 @@ public class LevelManager : ManagerBase<LevelManager> {
     }
 
     public static void InsideStar(int index,int value) {
-        // Overwrites unconditionally, so a worse run replaces a better star count.
-        PlayerPrefs.SetInt("Level_" + ManagerBase<LevelManager>.Instance.ActiveLevel.Name  + "_" + index, value);
+        // Only raises the stored count, so a worse run keeps the better star count.
+        if (value > Inside(index)) {
+            PlayerPrefs.SetInt("Level_" + ManagerBase<LevelManager>.Instance.ActiveLevel.Name  + "_" + index, value);
+        }
     }
 
     public void NextLevel(int star) {
