@@ -28,8 +28,8 @@ public class LanguageScene : MonoBehaviour
                 but.GetComponent<Button>().onClick.AddListener(() =>
                 {
                     ButtonOnClicked(but);
-                    // Each language click adds another listener, so Next may call Load several
-                    // times.
+                    // Each language click replaces Next's listener, so Next calls Load once.
+                    _nextObject.GetComponent<Button>().onClick.RemoveAllListeners();
                     _nextObject.GetComponent<Button>().onClick.AddListener(() => {
                         _nextObject.GetComponent<LevelLoader>().Load();
                     });
