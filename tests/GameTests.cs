@@ -50,9 +50,11 @@ public class GameTests
         Assert.Equal("tr", Find("tr").GetComponent<Image>().sprite.texture.name);
         Assert.NotNull(Find("en"));
         Assert.Null(Find("Next"));
-        Run("click tr");
+        Run("click en", "click tr");
         Assert.Equal("tr", PlayerPrefs.GetString("CurrentLanguage"));
-        Run("click Next");
+        Get<Button>("Next").onClick.Invoke();
+        Assert.Single(GameObject.FindObjectsOfType<Transform>(), t => t.gameObject.name == "Loading");
+        Run("wait 0");
         Assert.Equal("Menu", Scene);
         Assert.Equal("Oyna", TextOf("Play"));
         Relaunch();
@@ -373,6 +375,8 @@ public class GameTests
         Assert.Equal(3, LevelManager.Inside(2));
         Run("click Play", "click Forest_0", "move Car Target");
         Assert.Equal(2, PlayerPrefs.GetInt("ActiveInsideForest"));
+        Run("key Escape", "click Return", "click Play", "click Forest_0", "wait 21", "move Car Target");
+        Assert.Equal(3, LevelManager.Inside(0));
     }
 
     [Fact]
