@@ -20,12 +20,12 @@ public class BackTo : MonoBehaviour {
     void Update() {
         if (Input.GetKeyDown(KeyCode.Escape))
         {
-            // When leaving without a prompt, the level load happens, but the prompt below is still
-            // created.
+            // A screen that is not answerable goes back at once, with no prompt.
             if(ExitGame == false) {
                 if (IsNotAnswerable)
                 {
                     Application.LoadLevel(BackLevel);
+                    return;
                 }            
             }
 
