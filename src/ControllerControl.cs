@@ -14,19 +14,19 @@ public class ControllerControl : MonoBehaviour {
 	void Update () {
         if (IsStarted && Dnl != null)
         {
-            float star = 0f;
+            float fallSpeed = 0f;
             // Drain rate follows the active level index; any index other than 0 to 2 leaves it 0,
             // so the stars never drain.
             switch (ManagerBase<LevelManager>.Instance.ActiveIndex)
             {
                 case 0:
-                    star = ManagerBase<GameManager>.Instance.EasyLevel;
+                    fallSpeed = ManagerBase<GameManager>.Instance.EasyLevel;
                     break;
                 case 1:
-                    star = ManagerBase<GameManager>.Instance.NormalLevel;
+                    fallSpeed = ManagerBase<GameManager>.Instance.NormalLevel;
                     break;
                 case 2:
-                    star = ManagerBase<GameManager>.Instance.HardLevel;
+                    fallSpeed = ManagerBase<GameManager>.Instance.HardLevel;
                     break;
             }
 
@@ -35,7 +35,7 @@ public class ControllerControl : MonoBehaviour {
             if (Star3.fillAmount > 0)
             {
                 // At rate 0.5 a full star empties in about 2 seconds.
-                Star3.fillAmount -= star * Time.deltaTime;
+                Star3.fillAmount -= fallSpeed * Time.deltaTime;
                 Dnl.StarSize = 3;
             }
             else
@@ -43,13 +43,13 @@ public class ControllerControl : MonoBehaviour {
                 if (Star2.fillAmount > 0)
                 {
                     Dnl.StarSize = 2;
-                    Star2.fillAmount -= star * Time.deltaTime;
+                    Star2.fillAmount -= fallSpeed * Time.deltaTime;
                 }
                 else
                 {
                     if (Star1.fillAmount > 0)
                     {
-                        Star1.fillAmount -= star * Time.deltaTime;
+                        Star1.fillAmount -= fallSpeed * Time.deltaTime;
                         Dnl.StarSize = 1;
                     }
                     else

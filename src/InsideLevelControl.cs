@@ -19,30 +19,30 @@ public class InsideLevelControl : MonoBehaviour {
         created = new GameObject[ManagerBase<LevelManager>.Instance.ActiveLevel.MissionCount];
 
         for(int i = 0;i < ManagerBase<LevelManager>.Instance.ActiveLevel.MissionCount;i++) {
-            GameObject instantCrush = Instantiate(InsideLevelObject, Vector3.zero, Quaternion.identity) as GameObject;
-            created[i] = instantCrush;
-            instantCrush.transform.SetParent(FatherObject.transform);
-            instantCrush.gameObject.name = ManagerBase<LevelManager>.Instance.ActiveLevel.Name + "_" + i;
-            instantCrush.transform.GetChild(0).GetComponent<Text>().text = i.ToString();
+            GameObject insideLevel = Instantiate(InsideLevelObject, Vector3.zero, Quaternion.identity) as GameObject;
+            created[i] = insideLevel;
+            insideLevel.transform.SetParent(FatherObject.transform);
+            insideLevel.gameObject.name = ManagerBase<LevelManager>.Instance.ActiveLevel.Name + "_" + i;
+            insideLevel.transform.GetChild(0).GetComponent<Text>().text = i.ToString();
             if (!ManagerBase<LevelManager>.Instance.IsAvaibleInside(i))  {
-                instantCrush.GetComponent<Image>().color = Color.blue;
+                insideLevel.GetComponent<Image>().color = Color.blue;
             }
 
             // Children 1 to 3 are the star images; a mission with 2 stars fills stars 0 and 1.
             for (int a = 0; a < 3; a++) {
-                instantCrush.transform.GetChild(a + 1).GetComponent<Image>().sprite =
+                insideLevel.transform.GetChild(a + 1).GetComponent<Image>().sprite =
                     LevelManager.Inside(i) > a  ? EnabledStar : NonEnabledStar;
             }
-            instantCrush.transform.GetChild(2).SetAsLastSibling();
-            instantCrush.GetComponent<Button>().onClick.AddListener(() => {
+            insideLevel.transform.GetChild(2).SetAsLastSibling();
+            insideLevel.GetComponent<Button>().onClick.AddListener(() => {
                 // The mission index is read from the object name, which is built as level name,
                 // underscore, index.
-                if (ManagerBase<LevelManager>.Instance.IsAvaibleInside(int.Parse(instantCrush.name.Split('_')[1])))
+                if (ManagerBase<LevelManager>.Instance.IsAvaibleInside(int.Parse(insideLevel.name.Split('_')[1])))
                 {
                     GameObject.Find("AdmobVNTISObject").GetComponent<AdmobVNTIS>().hideBanner();
-                    LevelManager.CurrentInsideIndex = int.Parse(instantCrush.name.Split('_')[1]);
+                    LevelManager.CurrentInsideIndex = int.Parse(insideLevel.name.Split('_')[1]);
                     // The mission scene is loaded by that same name.
-                    Application.LoadLevel(instantCrush.name);
+                    Application.LoadLevel(insideLevel.name);
                 }
             });
         }
