@@ -22,7 +22,7 @@ public class InsideLevelControl : MonoBehaviour {
             GameObject insideLevel = Instantiate(InsideLevelObject, Vector3.zero, Quaternion.identity) as GameObject;
             created[i] = insideLevel;
             insideLevel.transform.SetParent(FatherObject.transform);
-            insideLevel.gameObject.name = ManagerBase<LevelManager>.Instance.ActiveLevel.Name + "_" + i;
+            insideLevel.name = ManagerBase<LevelManager>.Instance.ActiveLevel.Name + "_" + i;
             insideLevel.transform.GetChild(0).GetComponent<Text>().text = i.ToString();
             if (!ManagerBase<LevelManager>.Instance.IsAvaibleInside(i))  {
                 insideLevel.GetComponent<Image>().color = Color.blue;

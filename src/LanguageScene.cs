@@ -21,11 +21,11 @@ public class LanguageScene : MonoBehaviour
             {
                 GameObject button = Instantiate(ButtonObject, Vector3.zero, Quaternion.identity) as GameObject;
                 Image img = button.GetComponent<Image>();
-                button.gameObject.name = pack.Languages[i].Name;
+                button.name = pack.Languages[i].Name;
                 button.transform.SetParent(_panelObject.transform, false);
                 Button but = button.GetComponent<Button>();
                 img.sprite = pack.Languages[i].Icon.ToSprite();
-                but.GetComponent<Button>().onClick.AddListener(() =>
+                but.onClick.AddListener(() =>
                 {
                     ButtonOnClicked(but);
                     // Each language click replaces Next's listener, so Next calls Load once.

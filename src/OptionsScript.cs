@@ -104,8 +104,7 @@ public class OptionsScript : MonoBehaviour
         // The icon is optional here, so a missing reference only skips the icon update.
         if (LanguageIcon != null)
         {
-            Language currentLanguage = ManagerBase<LanguageManager>.Instance.CurrentPack.GetCurrentLanguage();
-            LanguageIcon.sprite = currentLanguage.Icon.ToSprite();
+            LanguageIcon.sprite = ManagerBase<LanguageManager>.Instance.CurrentPack.GetCurrentLanguage().Icon.ToSprite();
         }
     }
 
