@@ -9,7 +9,7 @@ public class Level  {
     public int Price;
 
     /// <summary>
-    /// PerPriceMoney is not read anywhere in these files.
+    /// PerPriceMoney is not read by any script.
     /// </summary>
     public int PerPriceMoney;
 
